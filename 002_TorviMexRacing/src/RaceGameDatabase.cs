@@ -450,8 +450,7 @@ namespace TorviMex.Racing
             }
 
             /// <summary>
-            /// Joins the category arrays in a fixed order and skips null or empty ones. gtCars is
-            /// never added, so GT cars are left out of Save, Load and repainting.
+            /// Joins the category arrays in field order and skips null or empty ones.
             /// </summary>
             public CarConfig[] AllCars()
             {
@@ -485,6 +484,14 @@ namespace TorviMex.Racing
                     for (int i = 0; i < sportCars.Length; i++)
                     {
                         listCars.Add(sportCars[i]);
+                    }
+                }
+
+                if (gtCars != null && gtCars.Length > 0)
+                {
+                    for (int i = 0; i < gtCars.Length; i++)
+                    {
+                        listCars.Add(gtCars[i]);
                     }
                 }
 

@@ -258,14 +258,16 @@ namespace TorviMex.Racing
         }
 
         /// <summary>
-        /// The key deleted here has no suffix, so the Stars, Time and Unlocked keys stay. After
-        /// this call levelProgress is null and the property getters fail.
+        /// Deletes the Stars, Time and Unlocked keys that Save writes. After this call
+        /// levelProgress is null and the property getters fail.
         /// </summary>
         public void Clear()
         {
             levelProgress = null;
 
-            PlayerPrefs.DeleteKey(ReturnUniqueName());
+            PlayerPrefs.DeleteKey(ReturnUniqueName() + "Stars");
+            PlayerPrefs.DeleteKey(ReturnUniqueName() + "Time");
+            PlayerPrefs.DeleteKey(ReturnUniqueName() + "Unlocked");
         }
 
         public void SetStars(int amountStars)

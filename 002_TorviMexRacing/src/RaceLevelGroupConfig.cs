@@ -84,16 +84,15 @@ namespace TorviMex.Racing
                 return;
 
 
-            // When currentLevel equals Length - 1, incrementing makes it Length, and the index on
-            // the next line goes past the end of the array.
-            if (currentLevel < levels.Length)
+            // Stops at the last level; past it the group is fully unlocked.
+            if (currentLevel < levels.Length - 1)
             {
                 currentLevel += 1;
                 levels[currentLevel].Unlock();
             }
-            else if (currentLevel >= levels.Length)
+            else if (currentLevel >= levels.Length - 1)
             {
-                currentLevel = levels.Length;
+                currentLevel = levels.Length - 1;
                 if (OnFullyUnlocked != null)
                 {
                     OnFullyUnlocked(false);

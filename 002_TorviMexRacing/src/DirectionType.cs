@@ -1,0 +1,11 @@
+namespace TorviMex.Racing
+{
+    /// <summary>
+    /// Which way a course is driven.
+    /// </summary>
+    public enum DirectionType
+    {
+        Forward,
+        Reverse
+    }
+}

@@ -1,0 +1,11 @@
+namespace TorviMex.Racing
+{
+    /// <summary>
+    /// Who the player races against.
+    /// </summary>
+    public enum OpponentType
+    {
+        Racer,
+        Police
+    }
+}

@@ -1,0 +1,11 @@
+namespace TorviMex.Core
+{
+    /// <summary>
+    /// What a race pays out in.
+    /// </summary>
+    public enum RewardType
+    {
+        Dollars,
+        Gold
+    }
+}
