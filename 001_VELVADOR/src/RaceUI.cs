@@ -421,8 +421,8 @@ public class RaceUI : MonoBehaviour, IRGKUI
 
         if(TimeText != null)
         {
-            // No fraction is shown. The format yields "minutes.seconds", for example 75 s gives
-            // "01.15".
+            // No fraction is shown. The format yields "minutes:seconds", for example 75 s gives
+            // "01:15".
             TimeText.text = FormatTime(raceManager.TimeTotal, false, 2);
         }
     }
@@ -541,28 +541,21 @@ public class RaceUI : MonoBehaviour, IRGKUI
                       
         RaceLevelConfig level = Database.RaceInformation.LevelConfig;
         LevelProgress levelProgress = Database.RaceInformation.LevelConfig.LevelProgress;
-        
-        // The progress is overwritten with this run and saved before the comparisons below run.
-        levelProgress.Stars = stars;
-        levelProgress.TimeCompleted = playerTime;
-        levelProgress.Unlocked = true;
-        Database.RaceInformation.LevelConfig.LevelProgress = levelProgress;
-
-        level.Save();
 
         if (result == SummaryScreen.ResultType.Completed)
         {
             levelProgress.Unlocked = true;
         }
 
+        // The best run is kept: the higher stars here, the lower time below.
         if (levelProgress.Stars > 0)
         {
-            if (levelProgress.Stars > stars)
+            if (levelProgress.Stars < stars)
             {
                 levelProgress.Stars = stars;
             }
             else
-                if (levelProgress.Stars < stars)
+                if (levelProgress.Stars > stars)
                 {
                 }
         }
@@ -592,6 +585,7 @@ public class RaceUI : MonoBehaviour, IRGKUI
         Database.RaceInformation.LevelConfig.LevelProgress = levelProgress;
 
         level.Save();
+        AddReward(playerStanding, level);
 
         SummaryScreen.SetResult(result, playerTime, playerStanding, false);
     }
@@ -621,6 +615,7 @@ public class RaceUI : MonoBehaviour, IRGKUI
 
         if (level.RewardType == RewardType.Dollars)
         {
+            Database.AddMoney(amount);
         }
     }
 
@@ -682,7 +677,7 @@ public class RaceUI : MonoBehaviour, IRGKUI
             }
             else
             {
-                Output = String.Format("{0:00}.{1:00}", minutes, seconds);
+                Output = String.Format("{0:00}:{1:00}", minutes, seconds);
             }
 
         }

@@ -302,12 +302,12 @@ namespace VELVADOR.NFS
         /// </summary>
         private void DisableAllPanels()
         {
-            // Only slots 0 to 3 are hidden here. Panels must hold at least five entries, because
-            // the options case shows Panels[4].
+            // Panels must hold at least five entries, one per index constant.
             Panels[0].HidePanel();
             Panels[1].HidePanel();
             Panels[2].HidePanel();
             Panels[3].HidePanel();
+            Panels[4].HidePanel();
 
             ChangeAllBtnsColor();
         }

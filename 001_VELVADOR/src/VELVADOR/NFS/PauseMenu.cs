@@ -35,7 +35,10 @@ namespace VELVADOR.NFS
         /// </summary>
         public void Resume()
         {
-          
+            if (paused)
+            {
+                SwitchPauseState();
+            }
         }
 
         /// <summary>
