@@ -151,7 +151,9 @@ namespace Example
 
             for (int i = 1; i <= database.RaceInformation.LevelConfig.GameMode.OpponentAmount; i++)
             {
-                new GameObject("Opponent" + i).AddComponent<Racer_Detail>();
+                GameObject opponent = new GameObject("Opponent" + i);
+                opponent.AddComponent<Racer_Detail>();
+                opponent.AddComponent<Collider>();
             }
 
             new GameObject("FinishLine").AddComponent<FinishDetection>();

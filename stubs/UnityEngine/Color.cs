@@ -43,5 +43,13 @@ namespace UnityEngine
                 return new Color(1f, 1f, 1f, 1f);
             }
         }
+
+        /// <summary>
+        /// Writes the color as Unity does, for example "RGBA(1.000, 0.000, 0.000, 1.000)".
+        /// </summary>
+        public override string ToString()
+        {
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
+        }
     }
 }
