@@ -36,6 +36,7 @@ public class LibraryTests : GameTest
 
         car.Clear();
         Assert.False(PlayerPrefs.HasKey("HatchbackEveryday"));
+        Assert.False(car.GetUnlocked());
     }
 
     [Fact]
@@ -111,6 +112,8 @@ public class LibraryTests : GameTest
         Assert.False(PlayerPrefs.HasKey("City 2ClassicRace (TorviMex.Racing.GameModeConfig)NoneStars"));
         Assert.False(PlayerPrefs.HasKey("City 2ClassicRace (TorviMex.Racing.GameModeConfig)NoneTime"));
         Assert.False(PlayerPrefs.HasKey("City 2ClassicRace (TorviMex.Racing.GameModeConfig)NoneUnlocked"));
+        Assert.Equal(0, level.Stars);
+        Assert.False(level.Unlocked);
     }
 
     [Fact]

@@ -310,12 +310,11 @@ namespace TorviMex.Racing
         }
 
         /// <summary>
-        /// After this call carProgress is null, and any stat, unlock or save call on this car will
-        /// fail until it is given a new value.
+        /// Deletes the saved progress and starts this car's progress anew.
         /// </summary>
         public void Clear()
         {
-            carProgress = null;
+            carProgress = new CarProgress();
 
             // Deletes the key without the prefix cache, but the key matches because both come from
             // the same name.

@@ -258,12 +258,12 @@ namespace TorviMex.Racing
         }
 
         /// <summary>
-        /// Deletes the Stars, Time and Unlocked keys that Save writes. After this call
-        /// levelProgress is null and the property getters fail.
+        /// Deletes the Stars, Time and Unlocked keys that Save writes and starts the level's
+        /// progress anew.
         /// </summary>
         public void Clear()
         {
-            levelProgress = null;
+            levelProgress = new LevelProgress();
 
             PlayerPrefs.DeleteKey(ReturnUniqueName() + "Stars");
             PlayerPrefs.DeleteKey(ReturnUniqueName() + "Time");
