@@ -231,48 +231,48 @@ namespace VELVADOR.NFS
                 case MAPINDEX:
                     CurrentPanel = PanelType.MAP;
                     DisableAllPanels();
-                    Panels[0].ShowPanel();
-                    ChangeBtnColor(0);
+                    Panels[MAPINDEX].ShowPanel();
+                    ChangeBtnColor(MAPINDEX);
                     break;
 
                 case GARAGEINDEX:
                     CurrentPanel = PanelType.GARAGE;
                     DisableAllLevelSelects();
                     DisableAllPanels();
-                    Panels[1].ShowPanel();
-                    ChangeBtnColor(1);
+                    Panels[GARAGEINDEX].ShowPanel();
+                    ChangeBtnColor(GARAGEINDEX);
                     break;
 
                 case STOREINDEX:
                     CurrentPanel = PanelType.STORE;
                     DisableAllLevelSelects();
                     DisableAllPanels();
-                    Panels[2].ShowPanel();
-                    ChangeBtnColor(2);
+                    Panels[STOREINDEX].ShowPanel();
+                    ChangeBtnColor(STOREINDEX);
                     break;
 
                 case OPTIONSINDEX:
                     CurrentPanel = PanelType.OPTIONS;
                     DisableAllLevelSelects();
                     DisableAllPanels();
-                    Panels[4].ShowPanel();
-                    ChangeBtnColor(4);
+                    Panels[OPTIONSINDEX].ShowPanel();
+                    ChangeBtnColor(OPTIONSINDEX);
                     break;
 
                 case QUITINDEX:
                     CurrentPanel = PanelType.QUIT;
                     DisableAllLevelSelects();
                     DisableAllPanels();
-                    Panels[3].ShowPanel();
-                    ChangeBtnColor(3);
+                    Panels[QUITINDEX].ShowPanel();
+                    ChangeBtnColor(QUITINDEX);
                     break;
 
                 // An unknown index falls back to the map panel instead of throwing.
                 default:
                     CurrentPanel = PanelType.MAP;
                     DisableAllPanels();
-                    Panels[0].ShowPanel();
-                    ChangeBtnColor(0);
+                    Panels[MAPINDEX].ShowPanel();
+                    ChangeBtnColor(MAPINDEX);
                     break;
             }
         }
@@ -303,11 +303,11 @@ namespace VELVADOR.NFS
         private void DisableAllPanels()
         {
             // Panels must hold at least five entries, one per index constant.
-            Panels[0].HidePanel();
-            Panels[1].HidePanel();
-            Panels[2].HidePanel();
-            Panels[3].HidePanel();
-            Panels[4].HidePanel();
+            Panels[MAPINDEX].HidePanel();
+            Panels[GARAGEINDEX].HidePanel();
+            Panels[STOREINDEX].HidePanel();
+            Panels[QUITINDEX].HidePanel();
+            Panels[OPTIONSINDEX].HidePanel();
 
             ChangeAllBtnsColor();
         }
@@ -443,7 +443,7 @@ namespace VELVADOR.NFS
             else
                 if (Database.RaceInformation.SceneName == string.Empty || Database.RaceInformation.LevelConfig == null)
                 {
-                    SwitchPanel(0);
+                    SwitchPanel(MAPINDEX);
                 }
         }
 
