@@ -361,7 +361,7 @@ public class RaceUI : MonoBehaviour, IRGKUI
             }
             else
             {
-                CountDownText.text = String.Format("{0}", "GO");
+                CountDownText.text = "GO";
             }
         }
         else
@@ -471,7 +471,7 @@ public class RaceUI : MonoBehaviour, IRGKUI
     {
         // The game mode comes from the level chosen in the menu. Modes other than Classic and
         // Timer produce no result.
-        RaceLevelConfig gameMode = Database.RaceInformation.LevelConfig;
+        RaceLevelConfig level = Database.RaceInformation.LevelConfig;
 
         if (IsBusted)
         {
@@ -479,7 +479,7 @@ public class RaceUI : MonoBehaviour, IRGKUI
             return;
         }
         
-        switch (gameMode.GameMode.GameModeType)
+        switch (level.GameMode.GameModeType)
         {
             case GameModeType.Classic:
                 CheckResultClassic();

@@ -295,7 +295,7 @@ namespace TorviMex.Racing
 
             if (PlayerPrefs.HasKey(prefix))
             {
-                carProgress = (CarProgress)PlayerPrefsSerializer.Load<CarProgress>(prefix);
+                carProgress = PlayerPrefsSerializer.Load<CarProgress>(prefix);
             }
         }
 
